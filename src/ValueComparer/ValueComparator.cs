@@ -31,8 +31,9 @@ namespace ValueComparer
             }
             if (oldValue is IEnumerable)
             {
-                var same = XNode.DeepEquals(new XElement(name, Content(oldValue, depth)), new XElement(name, Content(newValue, depth)));
-                return same ? null : Pair(name, oldValue, newValue, depth);
+                var pair = Pair(name, oldValue, newValue, depth);
+                var same = pair.Elements().First().Nodes().SequenceEqual(pair.Elements().Last().Nodes(), XNode.EqualityComparer);
+                return same ? null : pair;
             }
             var difference = new XElement(name, Properties(oldValue)
                 .Select(property => Compare(property.Name, property.GetValue(oldValue), property.GetValue(newValue), depth - 1)));
