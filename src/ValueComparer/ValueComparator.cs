@@ -80,7 +80,7 @@ namespace ValueComparer
 
         private static string Name(object value)
         {
-            return XmlConvert.EncodeLocalName(value?.GetType().Name);
+            return XmlConvert.EncodeLocalName(value?.GetType().Name ?? "Null");
         }
 
         private static PropertyInfo[] Properties(object value)

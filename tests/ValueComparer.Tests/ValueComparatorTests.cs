@@ -42,8 +42,8 @@ namespace ValueComparer.Tests
         public void CollectionOfSimpleValuesThatDiffersIsWrittenInFull()
         {
             Assert.Equal(
-                "<Int32_x005B__x005D_><OldValue><Int32>1</Int32><Int32>2</Int32></OldValue><NewValue><Int32>1</Int32></NewValue></Int32_x005B__x005D_>",
-                new ValueComparator(100).GetComparingString(new[] { 1, 2 }, new[] { 1 }));
+                "<Object_x005B__x005D_><OldValue><Int32>1</Int32><Null /></OldValue><NewValue><Int32>1</Int32></NewValue></Object_x005B__x005D_>",
+                new ValueComparator(100).GetComparingString(new object[] { 1, null }, new object[] { 1 }));
         }
 
         [Fact]
