@@ -72,9 +72,9 @@ namespace SampleOfUsageXml
             };
             var comparator = new ValueComparator(100);
 
-            var s = comparator.GetComparingString(Person1, Person2);
+            var compareString = comparator.GetComparingString(Person1, Person2);
             Console.WriteLine("compareString:");
-            Console.WriteLine(s);
+            Console.WriteLine(compareString);
             Console.WriteLine();
             Console.WriteLine("in format stile:");
             var historyMessage= @"<Person>
